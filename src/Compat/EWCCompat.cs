@@ -4,6 +4,7 @@ using BepInEx.Unity.IL2CPP;
 using EWC.API;
 using EWC.API.Accuracy;
 using EWC.CustomWeapon;
+using Solrelix.AccuracyTracker.Handlers;
 
 namespace Solrelix.AccuracyTracker.Compat;
 
@@ -84,10 +85,10 @@ internal static class EWCCompat
     {
         // The > 0 checks skip empty updates and keep negative counts away from the uint casts.
         if (stat.Count > 0)
-            Solrelix.AccuracyTracker.Handlers.AccuracyUpdater.AddShotted(lookup, slot, (uint)stat.Count);
+            AccuracyUpdater.AddShotted(lookup, slot, (uint)stat.Count);
         if (stat.Hits > 0)
-            Solrelix.AccuracyTracker.Handlers.AccuracyUpdater.AddHitted(lookup, slot, (uint)stat.Hits);
+            AccuracyUpdater.AddHitted(lookup, slot, (uint)stat.Hits);
         if (stat.Crits > 0)
-            Solrelix.AccuracyTracker.Handlers.AccuracyUpdater.AddWeakspotHitted(lookup, slot, (uint)stat.Crits);
+            AccuracyUpdater.AddWeakspotHitted(lookup, slot, (uint)stat.Crits);
     }
 }
